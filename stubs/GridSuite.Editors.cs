@@ -198,6 +198,13 @@ namespace DevExpress.XtraEditors
         public void BeginInit() { }
         public void EndInit() { }
 
+        protected override void OnLeave(EventArgs e)
+        {
+            base.OnLeave(e);
+            if (Owner != null && Owner.ActiveEditor is PopupContainerEdit)
+                Owner.HideEditor();
+        }
+
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
             if (keyData == Keys.Escape && Owner != null)
@@ -213,11 +220,23 @@ namespace DevExpress.XtraEditors
     public class BaseEdit : Panel
     {
         string mErrorText;
+        readonly ToolTip mTip = new ToolTip();
         public virtual object EditValue { get; set; }
+
+        /// <summary>A refused value's reason, shown under the editor.</summary>
         public string ErrorText
         {
             get { return mErrorText; }
-            set { mErrorText = value; BackColor = string.IsNullOrEmpty(value) ? SystemColors.Window : Color.MistyRose; }
+            set
+            {
+                mErrorText = value;
+                foreach (Control part in Controls)
+                    part.BackColor = string.IsNullOrEmpty(value) ? SystemColors.Window : Color.MistyRose;
+                if (string.IsNullOrEmpty(value))
+                    mTip.Hide(this);
+                else if (IsHandleCreated)
+                    mTip.Show(value, this, 0, Height);
+            }
         }
     }
 
@@ -234,8 +253,17 @@ namespace DevExpress.XtraEditors
     /// <summary>A text box; with SaveLiteral off, the mask's literal characters are left out of the value.</summary>
     class TextEditor : BaseEdit
     {
-        readonly TextBox mBox = new TextBox { Dock = DockStyle.Fill };
+        readonly TextBox mBox = new EditBox { Dock = DockStyle.Fill };
         readonly RepositoryItemTextEdit mItem;
+
+        /// <summary>Keeps Enter and Escape for the editor, so the grid does not move the focus first.</summary>
+        class EditBox : TextBox
+        {
+            protected override bool IsInputKey(Keys keyData)
+            {
+                return keyData == Keys.Enter || keyData == Keys.Escape || base.IsInputKey(keyData);
+            }
+        }
 
         public TextEditor(RepositoryItemTextEdit item)
         {

@@ -186,6 +186,8 @@ namespace DevExpress.XtraGrid.Views.Base
         List<int> mOrder = new List<int>();
         GridColumn mFocusedColumn, mSortColumn;
         BaseEdit mEditor;
+        int mEditorRow;
+        GridColumn mEditorColumn;
         internal readonly DataGridView Grid = new DataGridView
         {
             VirtualMode = true, ReadOnly = true, AllowUserToAddRows = false, AllowUserToDeleteRows = false,
@@ -203,10 +205,10 @@ namespace DevExpress.XtraGrid.Views.Base
             Grid.CellClick += (s, e) => OpenEditorByMouse(e.RowIndex, e.ColumnIndex, false);
             Grid.CellDoubleClick += (s, e) => OpenEditorByMouse(e.RowIndex, e.ColumnIndex, true);
             Grid.ColumnHeaderMouseClick += (s, e) => SortBy((GridColumn)Grid.Columns[e.ColumnIndex].Tag);
-            Grid.Enter += (s, e) => { TakeFocus(); if (mEditor is PopupContainerEdit) HideEditor(); };
+            Grid.Enter += (s, e) => TakeFocus();
             Grid.KeyDown += Grid_KeyDown;
             Grid.KeyUp += (s, e) => KeyUp?.Invoke(this, e);
-            Grid.MouseDown += (s, e) => { TakeFocus(); MouseDown?.Invoke(this, Translate(e)); };
+            Grid.MouseDown += (s, e) => { TakeFocus(); if (mEditor is PopupContainerEdit) HideEditor(); MouseDown?.Invoke(this, Translate(e)); };
             Grid.MouseMove += (s, e) => MouseMove?.Invoke(this, Translate(e));
             Grid.MouseUp += Grid_MouseUp;
         }
@@ -254,7 +256,7 @@ namespace DevExpress.XtraGrid.Views.Base
 
         public int FocusedRowHandle
         {
-            get { return Grid.CurrentCell == null ? -1 : Grid.CurrentCell.RowIndex; }
+            get { return mEditor != null ? mEditorRow : Grid.CurrentCell == null ? -1 : Grid.CurrentCell.RowIndex; }
             set
             {
                 if (value < 0 || value >= Grid.RowCount)
@@ -266,7 +268,7 @@ namespace DevExpress.XtraGrid.Views.Base
 
         public GridColumn FocusedColumn
         {
-            get { return mFocusedColumn; }
+            get { return mEditor != null ? mEditorColumn : mFocusedColumn; }
             set
             {
                 mFocusedColumn = value;
@@ -311,6 +313,8 @@ namespace DevExpress.XtraGrid.Views.Base
                 editor.EditValue = value;
             editor.Bounds = Grid.GetCellDisplayRectangle(column.Shown.Index, row, false);
             mEditor = editor;
+            mEditorRow = row;
+            mEditorColumn = column;
             Grid.Controls.Add(editor);
             editor.Focus();
             if (editor is TextEditor)
@@ -340,8 +344,8 @@ namespace DevExpress.XtraGrid.Views.Base
             BaseEdit editor = mEditor;
             if (editor == null || editor is PopupContainerEdit)
                 return true;
-            int row = FocusedRowHandle;
-            GridColumn column = mFocusedColumn;
+            int row = mEditorRow;
+            GridColumn column = mEditorColumn;
             BaseContainerValidateEditorEventArgs args = new BaseContainerValidateEditorEventArgs(editor.EditValue);
             ValidatingEditor?.Invoke(this, args);
             editor.ErrorText = args.Valid ? null : args.ErrorText;
@@ -364,6 +368,9 @@ namespace DevExpress.XtraGrid.Views.Base
             mEditor = null;
             if (editor == null)
                 return;
+            editor.ErrorText = null;
+            if (mEditorRow < Grid.RowCount && mEditorColumn.Shown != null)
+                Grid[mEditorColumn.Shown.Index, mEditorRow].ErrorText = "";
             PopupContainerControl popup = editor is PopupContainerEdit ? ((PopupContainerEdit)editor).Properties.PopupControl : null;
             if (popup != null)
                 popup.Visible = false;

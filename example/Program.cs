@@ -17,6 +17,9 @@ namespace StationManagerExample
             {
                 proxy.Control.Dock = DockStyle.Fill;
                 window.Controls.Add(proxy.Control);
+                // The host asks the plug-in for its help when F1 is pressed in its window.
+                window.KeyPreview = true;
+                window.KeyDown += (s, e) => e.SuppressKeyPress = e.KeyCode == Keys.F1 && proxy.HelpRequested();
                 Application.Run(window);
             }
             proxy.Dispose();

@@ -103,13 +103,13 @@ namespace Vector.CANalyzer.Wlan
     {
         readonly List<Car2xNode> mNodes = new List<Car2xNode>();
         readonly Car2xGlobalOptions mOptions = new Car2xGlobalOptions();
+        readonly string mUserCacheFile;
 
-        public Car2xDataManager(string userCacheFile) { UserCacheFile = userCacheFile; }
+        public Car2xDataManager(string userCacheFile) { mUserCacheFile = userCacheFile; }
 
         public event EventHandler<Car2xNodeEventArgs> OnCar2xDatamanagerNodeUpdate;
         public event EventHandler OnCar2xDatamanagerReset;
 
-        public string UserCacheFile { get; }
         public IList<Car2xNode> Nodes { get { return mNodes.AsReadOnly(); } }
 
         /// <summary>The host creates a node, as when it sees a station or loads a database.</summary>
@@ -173,7 +173,7 @@ namespace Vector.CANalyzer.Wlan
 
         public void LoadNodeUserCacheFile()
         {
-            string[][] lines = File.ReadAllLines(UserCacheFile).Where(l => l.Trim().Length > 0 && !l.StartsWith("#"))
+            string[][] lines = File.ReadAllLines(mUserCacheFile).Where(l => l.Trim().Length > 0 && !l.StartsWith("#"))
                 .Select(l => l.Split(';')).ToArray();
             Dictionary<uint, Car2xNode> dbNodes = new Dictionary<uint, Car2xNode>();
             foreach (string[] f in lines.Where(f => f[0] == "db"))
@@ -201,7 +201,7 @@ namespace Vector.CANalyzer.Wlan
                 .Concat(mNodes.Where(n => n.IsItsNode).Select(n => string.Join(";", "its", n.DeviceId, n.Name, n.Color.ToString("X8"),
                     n.Pin ? 1 : 0, n.TraceHighlight ? 1 : 0, n.AssignedNode == null ? "" : n.AssignedNode.DeviceId.ToString(),
                     string.Join(",", n.Infos.Select(i => Hex(i.HashedId8) + "/" + Hex(i.GnMacAddress))))));
-            File.WriteAllLines(UserCacheFile, lines);
+            File.WriteAllLines(mUserCacheFile, lines);
         }
 
         void Update(ICar2xNode node, Action<Car2xNode> change)

@@ -30,7 +30,7 @@ namespace DevExpress.Utils
         public bool AllowSize { get; set; }
         public bool FixedWidth { get; set; }
         public bool ShowInCustomizationForm { get; set; }
-        public DefaultBoolean AllowSort { get; set; }
+        public DefaultBoolean AllowSort { get; set; } = DefaultBoolean.Default;
         public bool AllowAutoFilter { get; set; }
         public bool AllowFilter { get; set; }
         public bool AllowColumnMoving { get; set; }
@@ -88,8 +88,7 @@ namespace DevExpress.XtraEditors.Controls
 
     public class EditorButton
     {
-        public EditorButton(ButtonPredefines kind) { Kind = kind; }
-        public ButtonPredefines Kind { get; }
+        public EditorButton(ButtonPredefines kind) { }
     }
 
     public class ImageComboBoxItem
@@ -98,11 +97,9 @@ namespace DevExpress.XtraEditors.Controls
         {
             Description = description;
             Value = value;
-            ImageIndex = imageIndex;
         }
         public string Description { get; }
         public object Value { get; }
-        public int ImageIndex { get; }
         public override string ToString() { return Description; }
     }
 

@@ -140,7 +140,6 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
         public int RowHandle { get; internal set; }
         public bool InRow { get; internal set; }
         public bool InRowCell { get; internal set; }
-        public GridColumn Column { get; internal set; }
     }
 }
 
@@ -383,11 +382,9 @@ namespace DevExpress.XtraGrid.Views.Base
         public GridHitInfo CalcHitInfo(Point point)
         {
             DataGridView.HitTestInfo hit = Grid.HitTest(point.X - Grid.Left, point.Y - Grid.Top);
-            bool inCell = hit.Type == DataGridViewHitTestType.Cell;
             return new GridHitInfo
             {
-                HitPoint = point, RowHandle = hit.RowIndex, InRow = hit.RowIndex >= 0, InRowCell = inCell,
-                Column = inCell ? (GridColumn)Grid.Columns[hit.ColumnIndex].Tag : null,
+                HitPoint = point, RowHandle = hit.RowIndex, InRow = hit.RowIndex >= 0, InRowCell = hit.Type == DataGridViewHitTestType.Cell,
             };
         }
 
@@ -438,7 +435,7 @@ namespace DevExpress.XtraGrid.Views.Base
                 shown.Width = column.Width;
                 shown.Visible = column.Visible;
                 shown.Tag = column;
-                shown.SortMode = column.OptionsColumn.AllowSort == DefaultBoolean.True ? DataGridViewColumnSortMode.Programmatic : DataGridViewColumnSortMode.NotSortable;
+                shown.SortMode = column.OptionsColumn.AllowSort != DefaultBoolean.False ? DataGridViewColumnSortMode.Programmatic : DataGridViewColumnSortMode.NotSortable;
                 column.Shown = shown;
                 Grid.Columns.Add(shown);
             }
@@ -459,7 +456,7 @@ namespace DevExpress.XtraGrid.Views.Base
 
         void SortBy(GridColumn column)
         {
-            if (column.OptionsColumn.AllowSort != DefaultBoolean.True)
+            if (column.OptionsColumn.AllowSort == DefaultBoolean.False)
                 return;
             mSortColumn = column;
             Sync();

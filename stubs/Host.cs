@@ -67,6 +67,7 @@ namespace Vector.CANalyzer
     {
         static HostApplication sRunning;
         readonly Car2xDataManager mDataManager;
+        readonly ITSStationManagerAccess mStationManagerAccess = new ITSStationManagerAccess();
 
         public HostApplication(string userCacheFile)
         {
@@ -76,11 +77,10 @@ namespace Vector.CANalyzer
 
         public Configuration Configuration { get; } = new Configuration();
         public Options Options { get; } = new Options();
-        public ITSStationManagerAccess StationManagerAccess { get; } = new ITSStationManagerAccess();
         public ITSStationManagerSettings ITSStationManagerSettings { get; } = new ITSStationManagerSettings();
 
         public ICar2xDataManager GetCar2xDataManager() { return mDataManager; }
-        public ITSStationManagerAccess GetITSStationManagerAccess() { return StationManagerAccess; }
+        public ITSStationManagerAccess GetITSStationManagerAccess() { return mStationManagerAccess; }
 
         public void GetObjectData(SerializationInfo info, StreamingContext context)
         {

@@ -311,7 +311,7 @@ namespace StationManager.Tests
             {
                 host.Import();
                 host.Stations.SelectRow(0);
-                host.App.StationManagerAccess.Open(3);
+                host.App.GetITSStationManagerAccess().Open(3);
                 Assert.Equal(2, host.Stations.FocusedRowHandle);
                 Assert.Equal(new[] { 2 }, host.Stations.GetSelectedRows());
             }

@@ -246,7 +246,7 @@ namespace DevExpress.XtraGrid.Views.Base
 
         public object GetFocusedRow() { return GetRow(FocusedRowHandle); }
 
-        public object GetRowCellValue(int rowHandle, GridColumn column)
+        internal object GetRowCellValue(int rowHandle, GridColumn column)
         {
             object row = GetRow(rowHandle);
             PropertyDescriptor property = row == null ? null : TypeDescriptor.GetProperties(row)[column.FieldName];

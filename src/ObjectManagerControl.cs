@@ -220,9 +220,9 @@ namespace Vector.CANalyzer.Wlan
 		public void UpdateUI(bool measurementStart)
 		{
 			// Reset, import, export and the assignment mode are all locked while a measurement
-			// runs.
+			// runs. Afterwards import stays off in Clear mode.
 			tsResetToDefaults.Enabled = !measurementStart;
-			tsImportData.Enabled = !measurementStart;
+			tsImportData.Enabled = !measurementStart && _assignmentType != EAssignmentType.Clear;
 			tsExportData.Enabled = !measurementStart;
 			tsDrDwnAssignments.Enabled = !measurementStart;
 		}
@@ -437,6 +437,8 @@ namespace Vector.CANalyzer.Wlan
 		{
 			GridView view = sender as GridView;
 			mDownHitInfo = null;
+			// A hashed-ID row pressed earlier without a drag must not take priority over this one.
+			mCurrentDragMacHashItem = null;
 			DevExpress.XtraGrid.Views.Grid.ViewInfo.GridHitInfo hitInfo = view.CalcHitInfo(new Point(e.X, e.Y));
 			if (hitInfo == null)
 			{
@@ -505,12 +507,12 @@ namespace Vector.CANalyzer.Wlan
 			if (toItsNode != null)
 			{
 				// A dragged hashed-ID row takes priority. A station row is merged only when no
-				// hashed-ID row was recorded.
+				// hashed-ID row was recorded, and never into itself.
 				if (mCurrentDragMacHashItem != null)
 				{
 					MacHashIdItemToITSNode(toItsNode, mCurrentDragMacHashItem);
 				}
-				else if (mCurrentDragItsNode != null)
+				else if (mCurrentDragItsNode != null && mCurrentDragItsNode != toItsNode)
 				{
 					ITSNodeItemToITSNode(mCurrentDragItsNode, toItsNode);
 				}
@@ -629,13 +631,6 @@ namespace Vector.CANalyzer.Wlan
 				if (item != pres && pres.Name == newName)
 				{
 					return false;
-				}
-				else
-				{
-					if (pres.Name == newName)
-					{
-						return true;
-					}
 				}
 			}
 			return true;

@@ -189,9 +189,19 @@ namespace StationManager.Tests
             using (Host host = new Host())
             {
                 host.Import();
+                GridControl grid = host.Get<GridControl>("mGridITSNodes");
+                Host.Mouse(host.Stations, 0, MouseButtons.Left);
+                Point self = Host.ScreenPoint(host.Stations, 0);
+                Host.Raise(grid, "OnDragDrop", new DragEventArgs(null, 0, self.X, self.Y, DragDropEffects.All, DragDropEffects.Move));
+                Assert.Equal(new[] { "Station_1", "Station_2", "Car" }, host.Names);
+                Assert.Equal(2, host.Node("Station_1").Infos.Count);
+
+                host.Stations.FocusedRowHandle = 0;
+                Host.Mouse(host.HashedIds, 0, MouseButtons.Left);
+                Host.Mouse(host.HashedIds, 0, MouseButtons.Left, true);
                 Host.Mouse(host.Stations, 0, MouseButtons.Left);
                 Point target = Host.ScreenPoint(host.Stations, 2);
-                Host.Raise(host.Get<GridControl>("mGridITSNodes"), "OnDragDrop", new DragEventArgs(null, 0, target.X, target.Y, DragDropEffects.All, DragDropEffects.Move));
+                Host.Raise(grid, "OnDragDrop", new DragEventArgs(null, 0, target.X, target.Y, DragDropEffects.All, DragDropEffects.Move));
                 Assert.Equal(new[] { "Station_2", "Car" }, host.Names);
                 Assert.Equal(new[] { "8899AABBCCDDEEFF", "0011223344556677" }, host.Row(1).AdressHashedIds.Select(h => h.HashedId8));
                 Assert.Equal(3, host.Node("Car").Infos.Count);

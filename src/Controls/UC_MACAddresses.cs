@@ -189,17 +189,18 @@ namespace Vector.CANalyzer.Wlan.Controls
 
         private void InitializeComponent()
         {
+            this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(UC_MACAddresses));
             this.lblMAC = new System.Windows.Forms.Label();
             this.mGridAddresses = new DevExpress.XtraGrid.GridControl();
-            this.contextMenuStripMAC = new System.Windows.Forms.ContextMenuStrip();
+            this.contextMenuStripMAC = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.mGridViewAddresses = new DevExpress.XtraGrid.Views.Grid.GridView();
             this.gridColMACAdresses = new DevExpress.XtraGrid.Columns.GridColumn();
             this.riMaskMAC = new DevExpress.XtraEditors.Repository.RepositoryItemTextEdit();
             this.btnAdd = new System.Windows.Forms.Button();
             this.btnRemove = new System.Windows.Forms.Button();
             this.mtAddress = new System.Windows.Forms.MaskedTextBox();
-            this.errorProvider = new System.Windows.Forms.ErrorProvider();
+            this.errorProvider = new System.Windows.Forms.ErrorProvider(this.components);
             ((System.ComponentModel.ISupportInitialize)(this.mGridAddresses)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.mGridViewAddresses)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.riMaskMAC)).BeginInit();

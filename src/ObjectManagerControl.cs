@@ -20,8 +20,6 @@ namespace Vector.CANalyzer.Wlan
 {
 	public partial class ObjectManagerControl : UserControl
 	{
-		#region formerly all
-
 		#region Fields
 
 		private ObjectManagerProxy mObjMgrProxy;
@@ -547,7 +545,7 @@ namespace Vector.CANalyzer.Wlan
 			Point p = new Point(e.X, e.Y);
 			// PointToClient has to run before GetViewAt and CalcHitInfo, because both expect grid
 			// client coordinates while DragEventArgs carries screen coordinates.
-			p = mGridITSNodes.PointToClient(p);//attention must done before calculating viewat
+			p = mGridITSNodes.PointToClient(p);
 			GridView view = mGridITSNodes.GetViewAt(p) as GridView;
 			if (view == null)
 			{
@@ -590,7 +588,7 @@ namespace Vector.CANalyzer.Wlan
 					}
 					e.Valid = true;
 				}
-				else//Colum Station Type
+				else // Node column
 				{
 					DbNodeItemPresenter nodePresenter = e.Value as DbNodeItemPresenter;
 					if (nodePresenter != null)
@@ -894,6 +892,5 @@ namespace Vector.CANalyzer.Wlan
 		}
 
 		#endregion
-		#endregion
-		}
+	}
 }

@@ -18,7 +18,7 @@ namespace Vector.CANalyzer.Wlan.Types
         /// <summary>
         /// Only a local copy of the node colour, set from the node in the constructor.
         /// </summary>
-        private Color mColor = Color.Red; //has but just needs to by synchronized with the node
+        private Color mColor = Color.Red;
 
         public ITSNodeItemPresenter(ICar2xDataManager dataManager, ICar2xNode node)
         {

@@ -175,10 +175,9 @@ namespace Vector.CANalyzer.Wlan
 			{
 				return;
 			}
-			AdressHashIdPresenter presenter = null;
 			// Addresses that share a hashed ID are grouped under one presenter. A new presenter is
 			// created only for a hashed ID not seen yet on this station.
-			presenter = itsNode.TryGetMACHashedIdPresenter(hashedItem);
+			AdressHashIdPresenter presenter = itsNode.TryGetMACHashedIdPresenter(hashedItem);
 			if (presenter == null)
 			{
 				presenter = new AdressHashIdPresenter(itsNode);
@@ -284,8 +283,7 @@ namespace Vector.CANalyzer.Wlan
 		{
 			if (containerEdit.Properties.PopupControl.Controls.Count > 0)
 			{
-				UC_MACAddresses macControl = containerEdit.Properties.PopupControl.Controls[0] as UC_MACAddresses;
-				return macControl;
+				return containerEdit.Properties.PopupControl.Controls[0] as UC_MACAddresses;
 			}
 			return null;
 		}
@@ -527,7 +525,6 @@ namespace Vector.CANalyzer.Wlan
 			foreach (AdressHashIdPresenter item in macHashIds)
 			{
 				List<BytePresenterItem> adressList = new List<BytePresenterItem>(item.AddressList);
-				ITSNodeItemPresenter oldItsNode = item.Parent;
 				byte[] hashedId = Vector.CANalyzer.Wlan.Util.FormatUtil.GetBytes(item.HashedId8);
 				foreach (BytePresenterItem add in adressList)
 				{
@@ -773,7 +770,6 @@ namespace Vector.CANalyzer.Wlan
 
 		private void tsDrDwnAssignments_DropDownItemClicked(object sender, ToolStripItemClickedEventArgs e)
 		{
-			Image currentIcon = e.ClickedItem.Image;
 			// The menu item Tag holds the enum name as a string, for example "Keep", which is
 			// parsed back into EAssignmentType.
 			EAssignmentType assignmentType = (EAssignmentType)Enum.Parse(typeof(EAssignmentType), e.ClickedItem.Tag.ToString());

@@ -80,9 +80,9 @@ namespace Vector.CANalyzer.Wlan.Controls
 
                 if (entry != null)
                 {
-                    // Each selected address is removed from the node with the mask value 6; the
-                    // hashed ID is passed so only this pairing is targeted.
-                    mCar2xDataMgr.NodeDelFrameInfo(mAdressHashIdItem.Parent.Car2xNode, null, hashIdArray, entry._byteArray, (VFrameInfoMask)(2 + 4));
+                    // Each selected address is removed from the node with the hashed-ID and address
+                    // mask; the hashed ID is passed so only this pairing is targeted.
+                    mCar2xDataMgr.NodeDelFrameInfo(mAdressHashIdItem.Parent.Car2xNode, null, hashIdArray, entry._byteArray, VFrameInfoMask.HashedId | VFrameInfoMask.Adress);
                     iDeletedItems++;
                 }
             }
@@ -157,7 +157,7 @@ namespace Vector.CANalyzer.Wlan.Controls
                 string strValue = e.Value as string;
                 byte[] newMACAddrArray = FormatUtil.GetBytes(strValue);
 
-                mCar2xDataMgr.NodeDelFrameInfo(mAdressHashIdItem.Parent.Car2xNode, null, hashIdArray, macAddressArray, (VFrameInfoMask)(2 + 4));
+                mCar2xDataMgr.NodeDelFrameInfo(mAdressHashIdItem.Parent.Car2xNode, null, hashIdArray, macAddressArray, VFrameInfoMask.HashedId | VFrameInfoMask.Adress);
                 mCar2xDataMgr.NodeAddFrameInfo(mAdressHashIdItem.Parent.Car2xNode, newMACAddrArray, hashIdArray, newMACAddrArray);
             } 
         }

@@ -120,39 +120,39 @@ namespace Vector.CANalyzer.Wlan
 				// STATUSUPDATE are each checked on their own below.
 				if ((e.EventType & Car2xEventType.CSBT_CAR2XNODE_CREATED) != 0)
 				{
-					ITSNodeItemPresenter col = new ITSNodeItemPresenter(mObjMgrProxy.Car2xDataManager, e.Node);
+					ITSNodeItemPresenter station = new ITSNodeItemPresenter(mObjMgrProxy.Car2xDataManager, e.Node);
 					// The presenter is rebuilt from the node's frame infos, so any hashed-ID rows
 					// the constructor created are dropped first.
-					col.AdressHashedIds.Clear();
+					station.AdressHashedIds.Clear();
 					foreach (ICar2xFrameInfo fi in e.Node.FrameInfos)
 					{
-						BytePresenterItem itemhashedId = (fi.HashedId8 == null) ? null : new BytePresenterItem(col, fi.HashedId8);
-						AddAdressHashTuple(col, new BytePresenterItem(col, fi.GnMacAddress), itemhashedId);
+						BytePresenterItem itemhashedId = (fi.HashedId8 == null) ? null : new BytePresenterItem(station, fi.HashedId8);
+						AddAdressHashTuple(station, new BytePresenterItem(station, fi.GnMacAddress), itemhashedId);
 					}
-					mITSNodes.Add(col);
+					mITSNodes.Add(station);
 					mGridViewITSNodes.RefreshData();
 				}
 				else
 				{
-					ITSNodeItemPresenter researchCol = PresensterUtillity.GetPresenter(e.Node, mITSNodes);
-					if (researchCol != null)
+					ITSNodeItemPresenter station = PresensterUtillity.GetPresenter(e.Node, mITSNodes);
+					if (station != null)
 					{
-						researchCol.Car2xNode = e.Node;
+						station.Car2xNode = e.Node;
 						if ((e.EventType & Car2xEventType.CSBT_CAR2XNODE_ADDFI) != 0)
 						{
 							// On ADDFI the whole address and hashed-ID list is rebuilt from the
 							// node rather than merged, so removed frame infos disappear as well.
-							researchCol.AdressHashedIds.Clear();
+							station.AdressHashedIds.Clear();
 							foreach (ICar2xFrameInfo fi in e.Node.FrameInfos)
 							{
-								BytePresenterItem itemhashedId = (fi.HashedId8 == null) ? null : new BytePresenterItem(researchCol, fi.HashedId8);
-								AddAdressHashTuple(researchCol, new BytePresenterItem(researchCol, fi.GnMacAddress), itemhashedId);
+								BytePresenterItem itemhashedId = (fi.HashedId8 == null) ? null : new BytePresenterItem(station, fi.HashedId8);
+								AddAdressHashTuple(station, new BytePresenterItem(station, fi.GnMacAddress), itemhashedId);
 							}
 							mGridViewITSNodes.RefreshData();
 						}
 						if ((e.EventType & Car2xEventType.CSBT_CAR2XNODE_STATUSUPDATE) != 0)
 						{
-							researchCol.UpdateColor(e.Node.Color);
+							station.UpdateColor(e.Node.Color);
 							mGridViewITSNodes.RefreshData();
 						}
 					}
@@ -269,10 +269,10 @@ namespace Vector.CANalyzer.Wlan
 		{
 			// The settings dialog is opened by BeginInvoke, which runs it after the toolbar click
 			// handler has finished.
-			BeginInvoke(new OpenGlobalMapSettingsDelegate(OpenITSStationManagerSettings));
+			BeginInvoke(new OpenITSStationManagerSettingsDelegate(OpenITSStationManagerSettings));
 		}
 
-		public delegate void OpenGlobalMapSettingsDelegate();
+		public delegate void OpenITSStationManagerSettingsDelegate();
 
 		public void OpenITSStationManagerSettings()
 		{

@@ -138,8 +138,8 @@ namespace Vector.CANalyzer.Wlan.Controls
         private void mGridViewMACAddresses_ValidatingEditor(object sender, DevExpress.XtraEditors.Controls.BaseContainerValidateEditorEventArgs e)
         {
 
-            GridView driverDetailsView = sender as GridView;
-            BytePresenterItem macpresenterItem = driverDetailsView.GetFocusedRow() as BytePresenterItem;
+            GridView view = sender as GridView;
+            BytePresenterItem macpresenterItem = view.GetFocusedRow() as BytePresenterItem;
             if (macpresenterItem != null)
             {
                 // Grid values are checked with an empty separator, unlike the colon separated text

@@ -85,7 +85,7 @@ namespace Vector.CANalyzer.Wlan
 			for (int rowCounter = 0; rowCounter < mGridViewITSNodes.RowCount; ++rowCounter)
 			{
 				int rowHandle = mGridViewITSNodes.GetRowHandle(rowCounter);
-				ITSNodeItemPresenter pres = (mGridViewITSNodes.GetRow(rowHandle) as ITSNodeItemPresenter);
+				ITSNodeItemPresenter pres = mGridViewITSNodes.GetRow(rowHandle) as ITSNodeItemPresenter;
 				// Rows are matched by DeviceId, and the first match is focused and selected on its
 				// own.
 				if (e.DeviceId == pres.Car2xNode.DeviceId)
@@ -549,7 +549,7 @@ namespace Vector.CANalyzer.Wlan
 				return;
 			}
 			DevExpress.XtraGrid.Views.Grid.ViewInfo.GridHitInfo hitInfo = view.CalcHitInfo(p);
-			if ((hitInfo.InRow || hitInfo.InRowCell))
+			if (hitInfo.InRow || hitInfo.InRowCell)
 			{
 				ITSNodeItemPresenter toItsNode = view.GetRow(hitInfo.RowHandle) as ITSNodeItemPresenter;
 				if (toItsNode != null)

@@ -59,7 +59,7 @@ namespace Vector.CANalyzer.Wlan
         {
             get
             {
-                return mControl as Control;
+                return mControl;
             }
         }
 
@@ -81,7 +81,7 @@ namespace Vector.CANalyzer.Wlan
 
         public void StartMeasurement()
         {
-            // Measurement start enables the display and stop disables it.
+            // Measurement start locks reset, import, export and the mode dropdown; stop unlocks them.
             mControl.UpdateUI(true);         
         }
 
